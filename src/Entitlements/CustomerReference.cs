@@ -1,3 +1,5 @@
+using System.Text.Json.Serialization;
+
 namespace HiBilling.Contracts.Entitlements;
 
 /// <summary>
@@ -9,6 +11,7 @@ public readonly record struct CustomerReference : IEquatable<CustomerReference>
     /// Initializes a new reference and validates the identifier supplied by a
     /// trusted HiPlatform service.
     /// </summary>
+    [JsonConstructor]
     public CustomerReference(Guid value, CustomerReferenceKind kind)
     {
         if (value == Guid.Empty)

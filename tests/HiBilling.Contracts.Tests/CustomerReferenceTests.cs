@@ -23,4 +23,19 @@ public class CustomerReferenceTests
         Assert.Throws<ArgumentOutOfRangeException>(
             () => new CustomerReference(Guid.NewGuid(), (CustomerReferenceKind)99));
     }
+
+    [Fact]
+    public void EntitlementsRequestReadFromItsJsonKeepsTheCustomer()
+    {
+        var request = new EntitlementsRequest(CustomerReference.FromHiAuthOrganizationId(Guid.NewGuid()), "vault");
+
+        Assert.Equal(request, Json.RoundTrip(request));
+    }
+
+    [Fact]
+    public void EntitlementsRequestWithAnEmptyCustomerIsRefusedWhenRead()
+    {
+        Assert.Throws<ArgumentException>(() => Json.Read<EntitlementsRequest>(
+            $$"""{"reference":{"value":"{{Guid.Empty}}","kind":0},"product":"vault"}"""));
+    }
 }
