@@ -24,7 +24,9 @@ public sealed class EntitlementStatusJsonConverter : JsonConverter<EntitlementSt
             return value;
         }
 
-        // Numbers, nulls and unknown names fall back to None instead of throwing.
+        // Numbers, nulls, unknown names, objects and arrays fall back to None instead of throwing;
+        // Skip moves past an object or array so the serializer can go on.
+        reader.Skip();
         return EntitlementStatus.None;
     }
 

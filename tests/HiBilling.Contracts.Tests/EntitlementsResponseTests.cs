@@ -65,6 +65,8 @@ public class EntitlementsResponseTests
     [InlineData("null")]
     [InlineData("\"Frozen\"")]
     [InlineData("\"7\"")]
+    [InlineData("{\"name\":\"Active\"}")]
+    [InlineData("[\"Active\"]")]
     public void UnknownStatusReadsAsNone(string status)
     {
         EntitlementsResponse response = Json.Read<EntitlementsResponse>(
